@@ -139,5 +139,12 @@ namespace Componentes
         }
         #endregion
     }
+
+    public enum TipoFormatacaoType
+    {
+        Moeda,
+        Porcentagem,
+        Numero
+    }
     
 }

@@ -6,6 +6,14 @@ using System.ComponentModel;
 
 namespace Componentes.devexpress
 {
+    public enum LayoutsHorario
+    {
+        horario2Digitos,
+        horario2DSemValidacao,
+        horario3Digitos,
+        horario4Digitos,
+        horario5Digitos
+    }
     /// <summary>
     /// Text editor for a time of day or an hour total in "H:MM" form, with two to five hour digits
     /// chosen by Layout. A run of dashes around a colon, as long as the layout's full value, stands
