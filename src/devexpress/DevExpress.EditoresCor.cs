@@ -401,7 +401,7 @@ namespace Componentes.devexpress
                                     this.EditValue = ((String)this.EditValue).Substring(0, 2) + ":" + ((String)this.EditValue).Substring(2) + "0";
                                 else if (Int32.Parse(((String)this.EditValue).Substring(2, 1)) == 6)
                                     if (Int32.Parse(((String)this.EditValue).Substring(0, 2)) < 23)
-                                        this.EditValue = (Int32.Parse(((String)this.EditValue).Substring(0, 2)) + 1).ToString() + ":" + '0' + '0';
+                                        this.EditValue = (Int32.Parse(((String)this.EditValue).Substring(0, 2)) + 1).ToString("00") + ":" + '0' + '0';
                                     else
                                         this.EditValue = "00:00";
                                 else
@@ -763,9 +763,9 @@ namespace Componentes.devexpress
                             if (Int32.Parse(((String)this.EditValue).Substring(4, 2)) < 60)
                                 this.EditValue = ((String)this.EditValue).Substring(0, 4) + ":" + ((String)this.EditValue).Substring(4, 2);
                             else if (Int32.Parse(((String)this.EditValue).Substring(4, 2)) == 60)
-                                this.EditValue = (String.Format("{0:000}", Int32.Parse(((String)this.EditValue).Substring(0, 4)) + 1)) + ":" + '0' + '0';
+                                this.EditValue = (String.Format("{0:0000}", Int32.Parse(((String)this.EditValue).Substring(0, 4)) + 1)) + ":" + '0' + '0';
                             else
-                                this.EditValue = (String.Format("{0:000}", Int32.Parse(((String)this.EditValue).Substring(0, 4)) + 1)) + ":" + String.Format("{0:00}", (Int32.Parse(((String)this.EditValue).Substring(4, 2)) - 60));
+                                this.EditValue = (String.Format("{0:0000}", Int32.Parse(((String)this.EditValue).Substring(0, 4)) + 1)) + ":" + String.Format("{0:00}", (Int32.Parse(((String)this.EditValue).Substring(4, 2)) - 60));
                         }
                         else
                         {
@@ -775,11 +775,11 @@ namespace Componentes.devexpress
                             }
                             else if (Int32.Parse(((String)this.EditValue).Substring(5, 1)) == 6)
                             {
-                                this.EditValue = (String.Format("{0:000}", Int32.Parse(((String)this.EditValue).Substring(0, 4)) + 1)) + ":" + '0' + '0';
+                                this.EditValue = (String.Format("{0:0000}", Int32.Parse(((String)this.EditValue).Substring(0, 4)) + 1)) + ":" + '0' + '0';
                             }
                             else
                             {
-                                this.EditValue = (String.Format("{0:000}", Int32.Parse(((String)this.EditValue).Substring(0, 4)) + 1)) + ":" + String.Format("{0:0}", (Int32.Parse(((String)this.EditValue).Substring(5, 1)) - 6)) + "0";
+                                this.EditValue = (String.Format("{0:0000}", Int32.Parse(((String)this.EditValue).Substring(0, 4)) + 1)) + ":" + String.Format("{0:0}", (Int32.Parse(((String)this.EditValue).Substring(5, 1)) - 6)) + "0";
                             }
                         }
                         break;
@@ -833,9 +833,9 @@ namespace Componentes.devexpress
                             if (Int32.Parse(((String)this.EditValue).Substring(3, 2)) < 60)
                                 this.EditValue = "000" + ((String)this.EditValue);
                             else if (Int32.Parse(((String)this.EditValue).Substring(3, 2)) == 60)
-                                this.EditValue = (String.Format("{0:000}", Int32.Parse(((String)this.EditValue).Substring(0, 2)) + 1)) + ":" + '0' + '0';
+                                this.EditValue = (String.Format("{0:00000}", Int32.Parse(((String)this.EditValue).Substring(0, 2)) + 1)) + ":" + '0' + '0';
                             else
-                                this.EditValue = (String.Format("{0:000}", Int32.Parse(((String)this.EditValue).Substring(0, 2)) + 1)) + ":" + String.Format("{0:00}", (Int32.Parse(((String)this.EditValue).Substring(3, 2)) - 60));
+                                this.EditValue = (String.Format("{0:00000}", Int32.Parse(((String)this.EditValue).Substring(0, 2)) + 1)) + ":" + String.Format("{0:00}", (Int32.Parse(((String)this.EditValue).Substring(3, 2)) - 60));
                         }
                         else
                         {
@@ -911,7 +911,7 @@ namespace Componentes.devexpress
                                     break;
 
                                 }
-                                this.EditValue = (String.Format("{0:000}", temp)) + ":" + '0' + '0';
+                                this.EditValue = (String.Format("{0:00000}", temp)) + ":" + '0' + '0';
                             }
                             else
                             {
@@ -922,7 +922,7 @@ namespace Componentes.devexpress
                                     break;
 
                                 }
-                                this.EditValue = (String.Format("{0:000}", temp)) + ":" + String.Format("{0:00}", (Int32.Parse(((String)this.EditValue).Substring(5, 2)) - 60));
+                                this.EditValue = (String.Format("{0:00000}", temp)) + ":" + String.Format("{0:00}", (Int32.Parse(((String)this.EditValue).Substring(5, 2)) - 60));
                             }
 
                         }
@@ -939,7 +939,7 @@ namespace Componentes.devexpress
                                     break;
 
                                 }
-                                this.EditValue = (String.Format("{0:000}", temp)) + ":" + '0' + '0';
+                                this.EditValue = (String.Format("{0:00000}", temp)) + ":" + '0' + '0';
                             }
                             else
                             {
@@ -950,7 +950,7 @@ namespace Componentes.devexpress
                                     break;
 
                                 }
-                                this.EditValue = (String.Format("{0:000}", temp)) + ":" + String.Format("{0:00}", (Int32.Parse(((String)this.EditValue).Substring(5, 2)) - 60));
+                                this.EditValue = (String.Format("{0:00000}", temp)) + ":" + String.Format("{0:00}", (Int32.Parse(((String)this.EditValue).Substring(5, 2)) - 60));
                             }
                         }
                         else
@@ -968,7 +968,7 @@ namespace Componentes.devexpress
                                     break;
 
                                 }
-                                this.EditValue = (String.Format("{0:000}", temp)) + ":" + '0' + '0';
+                                this.EditValue = (String.Format("{0:00000}", temp)) + ":" + '0' + '0';
                             }
                             else
                             {
@@ -979,7 +979,7 @@ namespace Componentes.devexpress
                                     break;
 
                                 }
-                                this.EditValue = (String.Format("{0:000}", temp) + ":" + String.Format("{0:0}", (Int32.Parse(((String)this.EditValue).Substring(6, 1)) - 6)) + "0");
+                                this.EditValue = (String.Format("{0:00000}", temp) + ":" + String.Format("{0:0}", (Int32.Parse(((String)this.EditValue).Substring(6, 1)) - 6)) + "0");
                             }
                         }
                         break;
@@ -995,7 +995,7 @@ namespace Componentes.devexpress
                         break;
                     default:
                         MessageBox.Show("Horário inválido.", "Aviso", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                        EditValue = "----:--";
+                        EditValue = "-----:--";
                         break;
                 }
             }
