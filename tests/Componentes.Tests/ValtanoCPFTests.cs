@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using Componentes;
 using Xunit;
 
 namespace Componentes.Tests
@@ -9,13 +8,10 @@ namespace Componentes.Tests
         [Fact]
         public void SaindoDoCampo_DigitosCertosLimpamOErroEErradosMostramCPFInvalido()
         {
-            using (var form = new Form())
+            var erro = new ErrorProvider();
+            var cpf = new valtanoCPF { ErroProvider = erro };
+            using (var form = Tela.Colocar(cpf))
             {
-                var erro = new ErrorProvider();
-                var cpf = new valtanoCPF { ErroProvider = erro };
-                form.Controls.Add(cpf);
-                form.Show();
-
                 cpf.Text = "52998224725";
                 form.ValidateChildren();
                 Assert.Equal("", erro.GetError(cpf));
@@ -23,6 +19,32 @@ namespace Componentes.Tests
                 cpf.Text = "52998224724";
                 form.ValidateChildren();
                 Assert.Equal("CPF Inválido.", erro.GetError(cpf));
+            }
+        }
+
+        [Fact]
+        public void RestoMenorQueDoisDaZero_ParcialEInvalido_VazioSoFalhaQuandoObrigatorio()
+        {
+            var erro = new ErrorProvider();
+            var cpf = new valtanoCPF { ErroProvider = erro };
+            using (var form = Tela.Colocar(cpf))
+            {
+                cpf.Text = "10000000108";
+                form.ValidateChildren();
+                Assert.Equal("", erro.GetError(cpf));
+
+                cpf.Text = "";
+                form.ValidateChildren();
+                Assert.Equal("", erro.GetError(cpf));
+
+                cpf.Text = "529982";
+                form.ValidateChildren();
+                Assert.Equal("CPF Inválido.", erro.GetError(cpf));
+
+                cpf.Text = "";
+                cpf.Obrigatorio = true;
+                form.ValidateChildren();
+                Assert.Equal("CPF não pode ficar sem valor.", erro.GetError(cpf));
             }
         }
     }
