@@ -14,6 +14,7 @@ namespace Componentes.devexpress
         horario4Digitos,
         horario5Digitos
     }
+
     /// <summary>
     /// Text editor for a time of day or an hour total in "H:MM" form, with two to five hour digits
     /// chosen by Layout. A run of dashes around a colon, as long as the layout's full value, stands
