@@ -50,12 +50,12 @@ namespace Componentes
             string digito;
             string cPF = this.Text;
 
-            // Strips the mask literals so only digits are left; a full entry yields exactly 14
-            // characters.
-            cPF = cPF.Replace(".", "").Replace("-", "").Replace("/", "");
+            // Strips the mask literals and the blanks of unfilled positions so only digits are
+            // left; a full entry yields exactly 14 characters.
+            cPF = cPF.Replace(".", "").Replace("-", "").Replace("/", "").Replace(" ", "");
             cPF = cPF.Trim();
-            // A partly typed number is reported invalid; an empty, optional field falls through
-            // with no call to SetError, so any earlier message stays.
+            // A partly typed number is reported invalid; an empty, optional field clears any
+            // earlier message.
             if (cPF.Length != 14) 
             {
                 if(cPF.Length == 0 && Obrigatorio)
@@ -68,6 +68,8 @@ namespace Componentes
                     ErroProvider.SetError(this, "CNPJ Inválido.");
                     return;
                 }
+                else
+                    ErroProvider.SetError(this, "");
             }
             else 
             {

@@ -52,8 +52,9 @@ namespace Componentes
             string digito; 
             string cPF = this.Text;
 
-            // Removes the dot and dash literals so a complete entry is exactly 11 digits.
-            cPF = cPF.Replace(".", "").Replace("-", "");
+            // Removes the dot and dash literals, and the blanks of unfilled positions, so a
+            // complete entry is exactly 11 digits.
+            cPF = cPF.Replace(".", "").Replace("-", "").Replace(" ", "");
             cPF = cPF.Trim();
             if (cPF.Length != 11)
             {
@@ -67,7 +68,8 @@ namespace Componentes
                     ErroProvider.SetError(this, "CPF Inválido.");
                     return;
                 }
-
+                else
+                    ErroProvider.SetError(this, "");
             }
             else
             {

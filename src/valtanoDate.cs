@@ -66,6 +66,7 @@ namespace Componentes
         /// </summary>
         protected override void OnValidating(CancelEventArgs e)
         {
+            base.OnValidating(e);
             ErroProvider.SetError(this, "");
             // Text of length 6 means no year was typed; the year is whatever follows the second
             // slash.

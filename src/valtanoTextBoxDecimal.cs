@@ -87,6 +87,11 @@ namespace Componentes
                         return;
                     }
                 }
+                if (!double.TryParse(this.Text, out nMoeda))
+                {
+                    ErroProvider.SetError(this, "Valor inválido.");
+                    return;
+                }
                 TextDecimal = this.Text;
             }
             else

@@ -43,12 +43,11 @@ namespace Componentes
             {
                 foreach (char c in this.Text)
                 {
-                    if (!char.IsNumber(c))
+                    if (!char.IsDigit(c))
                     {
                         ErroProvider.SetError(this, "Somente números.");
-                        // Focus returns to the field, but e.Cancel is not set, so leaving the
-                        // field is not blocked.
-                        this.Focus();
+                        // Cancelling keeps the focus in the field until the text is digits only.
+                        e.Cancel = true;
                         return;
                     }
                 }

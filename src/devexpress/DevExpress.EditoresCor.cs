@@ -210,8 +210,8 @@ namespace Componentes.devexpress
         }
 
         /// <summary>
-        /// Checks that the text holds only numeric characters, plus a colon at the one position the
-        /// layout allows. On failure it warns, sets EditValue to an empty string and sets cwErro.
+        /// Checks that the text holds only digits, plus a colon at the one position the layout
+        /// allows. On failure it warns, sets EditValue to an empty string and sets cwErro.
         /// The completion that runs next then sees length 0 and restores the placeholder. The
         /// slicing and Int32.Parse calls in the completion routines depend on this check: once it
         /// passes, any colon sits at the index tested here.
@@ -229,7 +229,7 @@ namespace Componentes.devexpress
                         {
                             // In the three-digit layout a colon is valid only at index 3, as in
                             // "123:45".
-                            if ((c == ':' && n_char != 3) || ((!Char.IsNumber(c)) && c != ':'))
+                            if ((c == ':' && n_char != 3) || ((!Char.IsDigit(c)) && c != ':'))
                             {
                                 erro = true;
                                 break;
@@ -240,7 +240,7 @@ namespace Componentes.devexpress
                     case LayoutsHorario.horario4Digitos: //OT 202348
                         foreach (char c in (String)this.EditValue)
                         {
-                            if ((c == ':' && n_char != 4) || ((!Char.IsNumber(c)) && c != ':'))
+                            if ((c == ':' && n_char != 4) || ((!Char.IsDigit(c)) && c != ':'))
                             {
                                 erro = true;
                                 break;
@@ -257,7 +257,7 @@ namespace Componentes.devexpress
                         {
                             foreach (char c in (String)this.EditValue)
                             {
-                                if ((c == ':' && n_char != 2) || ((!Char.IsNumber(c)) && c != ':'))
+                                if ((c == ':' && n_char != 2) || ((!Char.IsDigit(c)) && c != ':'))
                                 {
                                     erro = true;
                                     break;
@@ -269,7 +269,7 @@ namespace Componentes.devexpress
                         {
                             foreach (char c in (String)this.EditValue)
                             {
-                                if ((c == ':' && n_char != 3) || ((!Char.IsNumber(c)) && c != ':'))
+                                if ((c == ':' && n_char != 3) || ((!Char.IsDigit(c)) && c != ':'))
                                 {
                                     erro = true;
                                     break;
@@ -281,7 +281,7 @@ namespace Componentes.devexpress
                         {
                             foreach (char c in (String)this.EditValue)
                             {
-                                if ((c == ':' && n_char != 4) || ((!Char.IsNumber(c)) && c != ':'))
+                                if ((c == ':' && n_char != 4) || ((!Char.IsDigit(c)) && c != ':'))
                                 {
                                     erro = true;
                                     break;
@@ -293,7 +293,7 @@ namespace Componentes.devexpress
                         {
                             foreach (char c in (String)this.EditValue)
                             {
-                                if ((c == ':' && n_char != 5) || ((!Char.IsNumber(c)) && c != ':'))
+                                if ((c == ':' && n_char != 5) || ((!Char.IsDigit(c)) && c != ':'))
                                 {
                                     erro = true;
                                     break;
@@ -307,7 +307,7 @@ namespace Componentes.devexpress
                         {
                             // In both two-digit layouts, with and without range validation, a
                             // colon is valid only at index 2.
-                            if ((c == ':' && n_char != 2) || ((!Char.IsNumber(c)) && c != ':'))
+                            if ((c == ':' && n_char != 2) || ((!Char.IsDigit(c)) && c != ':'))
                             {
                                 erro = true;
                                 break;
@@ -556,6 +556,8 @@ namespace Componentes.devexpress
                                 }
                                 else if (Int32.Parse(((String)this.EditValue).Substring(3, 2)) == 60)
                                     this.EditValue = "01:00";
+                                else
+                                    this.EditValue = "00:" + ((String)this.EditValue).Substring(3, 2);
                             }
                             else
                             {

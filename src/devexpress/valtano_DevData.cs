@@ -40,6 +40,7 @@ namespace Componentes.devexpress
         #region Eventos
         protected override void OnValidating(CancelEventArgs e)
         {
+            base.OnValidating(e);
             // Text made only of slashes and spaces counts as empty and is left unvalidated.
             if (((string)this.EditValue).Trim(new char[] { '/' }).Trim() != string.Empty)
             {
@@ -110,8 +111,8 @@ namespace Componentes.devexpress
                 if (mes > 0 && mes < 13)
                 {
                     // Checks the day against the real length of the month, so 29/02 is accepted
-                    // only in leap years.
-                    if (dia <= DateTime.DaysInMonth(ano, mes))
+                    // only in leap years; year 0 has no months.
+                    if (ano > 0 && dia <= DateTime.DaysInMonth(ano, mes))
                     {
                         base.EditValue = (string.Format("{0:00}", dia) + "/" +
                                             string.Format("{0:00}", mes) + "/" +

@@ -41,6 +41,10 @@ namespace Componentes.Tests
                 form.ValidateChildren();
                 Assert.Equal("CNPJ Inválido.", erro.GetError(cnpj));
 
+                cnpj.Text = "11222   000181";
+                form.ValidateChildren();
+                Assert.Equal("CNPJ Inválido.", erro.GetError(cnpj));
+
                 cnpj.Text = "";
                 cnpj.Obrigatorio = true;
                 form.ValidateChildren();

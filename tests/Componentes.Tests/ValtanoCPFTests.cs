@@ -41,6 +41,10 @@ namespace Componentes.Tests
                 form.ValidateChildren();
                 Assert.Equal("CPF Inválido.", erro.GetError(cpf));
 
+                cpf.Text = "529   24725";
+                form.ValidateChildren();
+                Assert.Equal("CPF Inválido.", erro.GetError(cpf));
+
                 cpf.Text = "";
                 cpf.Obrigatorio = true;
                 form.ValidateChildren();

@@ -11,10 +11,13 @@ namespace Componentes.Tests
         {
             var erro = new ErrorProvider();
             var data = new valtanoDate { ErroProvider = erro, MessageErrorProvider = "Data inválida." };
+            bool validando = false;
+            data.Validating += (s, e) => validando = true;
             using (var form = Tela.Colocar(data))
             {
                 data.Text = "5";
                 form.ValidateChildren();
+                Assert.True(validando);
                 Assert.Equal("", erro.GetError(data));
                 Assert.Equal(new DateTime(DateTime.Today.Year, DateTime.Today.Month, 5), data.toDate());
             }

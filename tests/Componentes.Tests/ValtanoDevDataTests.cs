@@ -7,13 +7,16 @@ namespace Componentes.Tests
     public class ValtanoDevDataTests
     {
         [Fact]
-        public void SaindoDoCampo_CompletaEGuardaEmData_DiaForaDaFaixaAvisaELimpa()
+        public void SaindoDoCampo_CompletaEGuardaEmData_DiaForaDaFaixaOuAnoZeroAvisaELimpa()
         {
             var data = new valtano_DevData();
+            bool validando = false;
+            data.Validating += (s, e) => validando = true;
             using (var form = Tela.Colocar(data))
             {
                 data.Text = "5/3/2024";
                 form.ValidateChildren();
+                Assert.True(validando);
                 Assert.Equal("05/03/2024", data.EditValue);
                 Assert.Equal(new DateTime(2024, 3, 5), data.Data);
 
@@ -22,6 +25,10 @@ namespace Componentes.Tests
                 Assert.Equal(new[] { "Aviso" }, avisos);
                 Assert.Equal("", data.EditValue);
                 Assert.Equal(new DateTime(), data.Data);
+
+                data.Text = "01/01/0000";
+                Assert.Equal(new[] { "Aviso" }, Tela.FechandoAvisos(() => form.ValidateChildren()));
+                Assert.Equal("", data.EditValue);
             }
         }
 

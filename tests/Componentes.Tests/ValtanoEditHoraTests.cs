@@ -33,6 +33,7 @@ namespace Componentes.Tests
         [InlineData(LayoutsHorario.horario2Digitos, "086", "09:00", 0)]
         [InlineData(LayoutsHorario.horario2Digitos, "0960", "10:00", 0)]
         [InlineData(LayoutsHorario.horario2Digitos, "24", "00:00", 0)]
+        [InlineData(LayoutsHorario.horario2Digitos, "24:30", "00:30", 0)]
         [InlineData(LayoutsHorario.horario2DSemValidacao, "0875", "09:15", 0)]
         [InlineData(LayoutsHorario.horario3Digitos, "1234", "123:40", 0)]
         [InlineData(LayoutsHorario.horario3Digitos, "12375", "124:15", 0)]

@@ -41,6 +41,10 @@ namespace Componentes.Tests
                 form.ValidateChildren();
                 Assert.Equal("Valor inválido.", erro.GetError(numero));
 
+                numero.Text = "1,2,3";
+                form.ValidateChildren();
+                Assert.Equal("Valor inválido.", erro.GetError(numero));
+
                 Assert.Equal(0m, new valtanoTextBoxDecimal().toDecimal());
             }
         }

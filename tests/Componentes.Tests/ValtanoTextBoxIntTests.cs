@@ -20,14 +20,14 @@ namespace Componentes.Tests
         }
 
         [Fact]
-        public void NaoDigitoMostraSomenteNumeros_VazioObrigatorio()
+        public void NaoDigitoMostraSomenteNumerosECancela_VazioObrigatorio()
         {
             var erro = new ErrorProvider();
             var inteiro = new valtanoTextBoxInt { ErroProvider = erro };
             using (var form = Tela.Colocar(inteiro))
             {
                 inteiro.Text = "12a";
-                form.ValidateChildren();
+                Assert.False(form.ValidateChildren());
                 Assert.Equal("Somente números.", erro.GetError(inteiro));
 
                 inteiro.Text = "";
