@@ -44,26 +44,26 @@ namespace Componentes
             Int32[] peso1 = new Int32[] { 5, 4, 3, 2, 9, 8, 7, 6, 5, 4, 3, 2 };
             Int32[] peso2 = new Int32[] { 6, 5, 4, 3, 2, 9, 8, 7, 6, 5, 4, 3, 2 };
 
-            string newCPF;
+            string newCNPJ;
             int soma;
             int resto;
             string digito;
-            string cPF = this.Text;
+            string cnpj = this.Text;
 
             // Strips the mask literals and the blanks of unfilled positions so only digits are
             // left; a full entry yields exactly 14 characters.
-            cPF = cPF.Replace(".", "").Replace("-", "").Replace("/", "").Replace(" ", "");
-            cPF = cPF.Trim();
+            cnpj = cnpj.Replace(".", "").Replace("-", "").Replace("/", "").Replace(" ", "");
+            cnpj = cnpj.Trim();
             // A partly typed number is reported invalid; an empty, optional field clears any
             // earlier message.
-            if (cPF.Length != 14) 
+            if (cnpj.Length != 14) 
             {
-                if(cPF.Length == 0 && Obrigatorio)
+                if(cnpj.Length == 0 && Obrigatorio)
                 {
                     ErroProvider.SetError(this, "CNPJ não pode ficar sem valor.");
                     return;
                 }
-                else if (cPF.Length != 0)
+                else if (cnpj.Length != 0)
                 {
                     ErroProvider.SetError(this, "CNPJ Inválido.");
                     return;
@@ -73,14 +73,14 @@ namespace Componentes
             }
             else 
             {
-                newCPF = cPF.Substring(0, 12);
+                newCNPJ = cnpj.Substring(0, 12);
                 soma = 0;
 
                 // The first check digit is the weighted sum of the first 12 digits with weights
                 // 5..2 then 9..2.
                 for (int i = 0; i < 12; i++)
 
-                    soma += int.Parse(newCPF[i].ToString()) * peso1[i];
+                    soma += int.Parse(newCNPJ[i].ToString()) * peso1[i];
                 resto = soma % 11;
                 // A remainder of 0 or 1 gives digit 0, otherwise 11 minus the remainder, e.g. a
                 // remainder of 3 gives 8.
@@ -89,12 +89,12 @@ namespace Componentes
                 else
                     resto = 11 - resto;
                 digito = resto.ToString();
-                newCPF = newCPF + digito;
+                newCNPJ = newCNPJ + digito;
                 soma = 0;
                 // The second digit weighs the 12 digits plus the first check digit with 6..2 then
                 // 9..2.
                 for (int i = 0; i < 13; i++)
-                    soma += int.Parse(newCPF[i].ToString()) * peso2[i];
+                    soma += int.Parse(newCNPJ[i].ToString()) * peso2[i];
                 resto = soma % 11;
                 if (resto < 2)
                     resto = 0;
@@ -103,7 +103,7 @@ namespace Componentes
                 digito = digito + resto.ToString();
                 // Both computed digits must equal the last two typed digits, compared as a
                 // two-character suffix.
-                if (cPF.EndsWith(digito))
+                if (cnpj.EndsWith(digito))
                 {
                     ErroProvider.SetError(this, "");
                     return;

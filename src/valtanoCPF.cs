@@ -50,20 +50,20 @@ namespace Componentes
             int soma;
             int resto; 
             string digito; 
-            string cPF = this.Text;
+            string cpf = this.Text;
 
             // Removes the dot and dash literals, and the blanks of unfilled positions, so a
             // complete entry is exactly 11 digits.
-            cPF = cPF.Replace(".", "").Replace("-", "").Replace(" ", "");
-            cPF = cPF.Trim();
-            if (cPF.Length != 11)
+            cpf = cpf.Replace(".", "").Replace("-", "").Replace(" ", "");
+            cpf = cpf.Trim();
+            if (cpf.Length != 11)
             {
-                if (cPF.Length == 0 && Obrigatorio)
+                if (cpf.Length == 0 && Obrigatorio)
                 {
                     ErroProvider.SetError(this, "CPF não pode ficar sem valor.");
                     return;
                 }
-                else if (cPF.Length != 0)
+                else if (cpf.Length != 0)
                 {
                     ErroProvider.SetError(this, "CPF Inválido.");
                     return;
@@ -73,7 +73,7 @@ namespace Componentes
             }
             else
             {
-                newCPF = cPF.Substring(0, 9);
+                newCPF = cpf.Substring(0, 9);
                 soma = 0;
 
                 for (int i = 0; i < 9; i++)
@@ -96,7 +96,7 @@ namespace Componentes
                 else
                     resto = 11 - resto;
                 digito = digito + resto.ToString();
-                if (cPF.EndsWith(digito))
+                if (cpf.EndsWith(digito))
                 {
                     ErroProvider.SetError(this, "");
                     return;
