@@ -12,9 +12,9 @@ namespace Componentes
         public byte toByte()
         {
             if (this.Checked)
-                return (byte)1;
+                return 1;
             else
-                return (byte)0;
+                return 0;
         }
 
         public valtanoCheck()
