@@ -368,8 +368,7 @@ namespace Componentes.devexpress
         {
             if ((String)this.EditValue != "--:--")
             {
-                int length = ((String)this.EditValue).Length;
-                switch (length)
+                switch (((String)this.EditValue).Length)
                 {
                     case 0:
                         this.EditValue = "--:--";
@@ -809,8 +808,7 @@ namespace Componentes.devexpress
             // that would push the hours past 99999 resets to the placeholder without a warning.
             if ((String)this.EditValue != "----:--")
             {
-                Int32 length = ((String)this.EditValue).Length;
-                switch (length)
+                switch (((String)this.EditValue).Length)
                 {
                     case 0:
                         this.EditValue = "-----:--";
