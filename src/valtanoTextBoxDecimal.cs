@@ -24,7 +24,6 @@ namespace Componentes
         private TipoFormatacaoType _tipoformatacao;
         private ErrorProvider _errorProvider;
         private bool _obrigatorio;
-        string str = "";
         #endregion
 
         #region Propriedades 
